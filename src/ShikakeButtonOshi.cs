@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; objects carrying it get no behaviour from it.
+/// </summary>
+public class ShikakeButtonOshi : MonoBehaviour
+{
+}
