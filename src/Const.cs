@@ -35,6 +35,20 @@ public static class Const {
 		
 	}
 
+	//TAG
+	public static class MyTag {
+		public static readonly string	AUDIO_MIXER_CONTROLLER = "AudioMixerController";
+		public static readonly string	UI_CONTROLLER = "UIController";
+		public static readonly string	GAME_CONTROLLER = "GameController";
+		public static readonly string	AD_CONTROLLER = "AdController";
+		public static readonly string	TITLE_OBAKE = "TitleObake";
+		public static readonly string	MENU_MUSIC_BUTTON = "MenuMusicButton";
+		public static readonly string	PANEL_WALL_1 = "PanelWall1";
+		public static readonly string	PANEL_WALL_2 = "PanelWall2";
+		public static readonly string	PANEL_WALL_3 = "PanelWall3";
+		public static readonly string	PANEL_WALL_4 = "PanelWall4";
+	}
+
 	//SOUND
 	public static class Sound {
 		public static readonly int	SOUND_OFF = 0;

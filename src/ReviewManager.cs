@@ -34,9 +34,10 @@ public class ReviewManager : SingletonMonoBehaviour<ReviewManager>
 
 	/// <summary>
 	/// レビューをリクエスト
+	/// Opens the store page of _androidID, the same URL pattern ClearButtonObj uses.
 	/// </summary>
 	public void RequestReview ()
 	{
-
+		Application.OpenURL ("https://play.google.com/store/apps/details?id=" + _androidID);
 	}
 }

@@ -20,4 +20,26 @@ namespace AutoLocalization
 		void UpdateUI();
 	}
 	
+	/// <summary>
+	/// Shows its key's text in the current language in the Text on its own object; renewed by
+	/// LocalizationData.ChangeLanguage and on every OnEnable, so a text shown later is right too.
+	/// </summary>
+	public class Localizer : MonoBehaviour, LocalizerInterface {
+		public LocalizedTextKey m_LocalizedTextKey;
+		Text m_Text;
+		
+		void OnEnable() {
+			UpdateUI();
+		}
+		
+		public void UpdateUI() {
+			if (m_Text == null) {
+				m_Text = GetComponent<Text>();
+			}
+			if (m_Text != null) {
+				m_Text.text = LocalizationData.Entity.GetText(m_LocalizedTextKey);
+			}
+		}
+	}
+	
 }
