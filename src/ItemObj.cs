@@ -90,9 +90,6 @@ public class ItemObj : MonoBehaviour {
 	// 1回目で選択、選択中のアイテムをもう一度タップで拡大表示。
 	// 拡大中に別のアイテムをタップすると、そのアイテムを選択する（メモの組み合わせ用）。
 	public void OnItemButton( int _slotNo ){
-		if( _slotNo < 0 || _slotNo >= ApplicationController.itemTBL.Length ){
-			return;
-		}
 		int itemNo = ApplicationController.itemTBL[_slotNo];
 
 		// 空きスロットは何もしない

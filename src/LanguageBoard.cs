@@ -20,9 +20,6 @@ public class LanguageBoard : MonoBehaviour {
 		if( m_OnButton ){
 			return;
 		}
-		if( _language < Const.Language.ENGLISH || _language > Const.Language.ARABIC ){
-			return;
-		}
 		GameObject.FindWithTag("AudioMixerController").SendMessage("PlaySystemButtonTapSound");
 		m_OnButton = true;
 
@@ -40,10 +37,8 @@ public class LanguageBoard : MonoBehaviour {
 
 							// タイトルUIを表示し直して、アラビア語の画像を切り替える（TitleButtonObjも子なので一緒に）
 							UIController uiController = GameObject.FindWithTag("UIController").GetComponent<UIController>();
-							if( uiController.m_TitleUIObj.activeSelf ){
-								uiController.m_TitleUIObj.SetActive(false);
-								uiController.m_TitleUIObj.SetActive(true);
-							}
+							uiController.m_TitleUIObj.SetActive(false);
+							uiController.m_TitleUIObj.SetActive(true);
 
 							// ボードを破棄
 							Destroy(this.gameObject);

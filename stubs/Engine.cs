@@ -236,15 +236,16 @@ namespace UnityEngine
 			return root;
 		}
 
-		/// <summary>Drops every object, tween and coroutine, and forgets the preferences read.</summary>
+		/// <summary>
+		/// Unloads the scene as Unity does (OnDisable and OnDestroy), drops every tween and
+		/// coroutine, and forgets the preferences read: ready for a new launch.
+		/// </summary>
 		public static void Reset()
 		{
-			foreach (GameObject g in s_Objects) {
-				g.m_Destroyed = true;
-				foreach (Component c in g.m_Components) {
-					c.m_Destroyed = true;
-				}
+			foreach (GameObject g in s_Objects.Where(g => g.transform.parent == null).ToList()) {
+				Destroy(g);
 			}
+			EndOfFrame();
 			s_Objects.Clear();
 			s_StartQueue.Clear();
 			s_DestroyQueue.Clear();
