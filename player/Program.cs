@@ -110,6 +110,10 @@ public static class Program
 			lines.Add($"PanelWall{n}: " + string.Join(" ", wall.transform.GetChild(0).Cast<Transform>()
 				.Select(screen => Plain(screen.name) + " (" + Children(screen.gameObject) + ")")));
 		}
+		int flames = GameObject.FindGameObjectsWithTag("CandleEffect").Length;
+		if (flames > 0) {
+			lines.Add("candle flames: " + flames);
+		}
 		lines.Add("boards: " + Children(UI.canvasParent.gameObject));
 		if (UI.m_TitleObj.activeSelf) {
 			lines.Add("title ghosts: " + Children(GameObject.FindWithTag("TitleObake")));

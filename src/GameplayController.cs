@@ -169,6 +169,8 @@ public class GameplayController : MonoBehaviour {
 
 	void DispScene() {
 		GameObject.FindWithTag("EffectController").SendMessage("DeleteCandleEffect");
+		PlayerPrefs.SetInt( Const.PlayerPrefsKey.PanelWallNo, ApplicationController.panelWallNo );
+		PlayerPrefs.Save ();
 
 		switch(ApplicationController.panelWallNo) {
 		case 1:

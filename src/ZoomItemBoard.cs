@@ -78,6 +78,11 @@ public class ZoomItemBoard : MonoBehaviour {
 		GameObject.FindWithTag("GameController").SendMessage("DeleteItem",Const.Item.MEMO1);
 		GameObject.FindWithTag("GameController").SendMessage("DeleteItem",Const.Item.MEMO2);
 		GameObject.FindWithTag("GameController").SendMessage("GetItem",Const.Item.MEMO);
+		GameObject[] objs =  GameObject.FindGameObjectsWithTag("MoveButton");
+		for( int i = 0; i < objs.Length; i++ ){
+			objs[i].SendMessage("UnHideButton");
+		}
+		GameObject.FindWithTag("UIController").SendMessage("DispMenuButton");
 		Destroy(this.gameObject);
 	}
 
