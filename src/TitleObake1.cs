@@ -7,7 +7,6 @@ using DG.Tweening;
 /// loop; driven by SendMessage from TitleObakeObj.
 /// </summary>
 public class TitleObake1 : MonoBehaviour {
-	Sequence sequenceDispObake1;
 	Sequence sequenceObake1;
 	Sequence sequenceHideObake1;
 
@@ -16,10 +15,9 @@ public class TitleObake1 : MonoBehaviour {
 		gameObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 		gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 		
-		// Kept in a field so RunawayObake can kill it: then a run-off during the 1-second entry
-		// neither finds the loops null nor has them start after it.
-		sequenceDispObake1 = DOTween.Sequence();
-		sequenceDispObake1.Append(gameObject.transform.DOLocalMove(new Vector3(-170, 230, 0), 1, false).OnComplete(() => {
+		Sequence sequence = DOTween.Sequence();
+		// The loops start only after the 1-second entry finishes.
+		sequence.Append(gameObject.transform.DOLocalMove(new Vector3(-170, 230, 0), 1, false).OnComplete(() => {
 			Obake1Proc();
 			Obake1HideProc();
 		}));
@@ -50,13 +48,8 @@ public class TitleObake1 : MonoBehaviour {
 	}
 	
 	private void RunawayObake() {
-		sequenceDispObake1.Kill();
-		if (sequenceObake1 != null) {
-			sequenceObake1.Kill();
-			sequenceHideObake1.Kill();
-			sequenceObake1 = null;
-			sequenceHideObake1 = null;
-		}
+		sequenceObake1.Kill();
+		sequenceHideObake1.Kill();
 		RunawayObake1Proc();
 	}
 	

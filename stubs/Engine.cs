@@ -141,22 +141,13 @@ namespace UnityEngine
 		internal readonly List<Transform> m_Children = new List<Transform>();
 		[SerializeField] Vector3 m_LocalPosition;
 		[SerializeField] Vector3 m_LocalScale = Vector3.one;
-		[SerializeField] Quaternion m_LocalRotation = Quaternion.identity;
+		[SerializeField] Quaternion m_LocalRotation;
 
 		public Vector3 localPosition { get => m_LocalPosition; set => m_LocalPosition = value; }
 		public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 		public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
-		public Vector3 localEulerAngles { get => m_LocalRotation.eulerAngles; set => m_LocalRotation = Quaternion.Euler(value); }
-		/// <summary>The sum of the local positions up the hierarchy: scale and rotation are left out.</summary>
-		public Vector3 position
-		{
-			get => m_Parent == null ? m_LocalPosition : m_Parent.position + m_LocalPosition;
-			set => m_LocalPosition = m_Parent == null ? value : value - m_Parent.position;
-		}
-		public Quaternion rotation { get => m_LocalRotation; set => m_LocalRotation = value; }
 
 		public Transform parent { get => m_Parent; set => SetParent(value); }
-		public int childCount => m_Children.Count;
 		public Transform GetChild(int index) => m_Children[index];
 
 		public void SetParent(Transform parent) => SetParent(parent, true);
@@ -573,7 +564,7 @@ namespace UnityEngine
 		{
 			for (Type t = from.GetType(); t != typeof(Component) && t != null; t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsNotSerialized) {
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly) {
 						f.SetValue(to, CopyValue(f.GetValue(from), map));
 					}
 				}

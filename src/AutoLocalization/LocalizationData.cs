@@ -24,15 +24,11 @@ namespace AutoLocalization
 		}
 		
 		/// <summary>
-		/// The text of the key in the current language; a language with no column shows English.
+		/// The text of the key in the current language.
 		/// </summary>
 		public string GetText(LocalizedTextKey key) {
 			string[] texts = m_Texts[(int)key];
-			int column = (int)m_Language - (int)AvailableLanguage.English;
-			if (column < 0 || column >= texts.Length) {
-				column = 0;
-			}
-			return texts[column];
+			return texts[(int)m_Language - (int)AvailableLanguage.English];
 		}
 		
 		// One row per LocalizedTextKey, in the enum's order; one column per AvailableLanguage, in the

@@ -36,9 +36,7 @@ namespace AutoLocalization
 			if (m_Text == null) {
 				m_Text = GetComponent<Text>();
 			}
-			if (m_Text != null) {
-				m_Text.text = LocalizationData.Entity.GetText(m_LocalizedTextKey);
-			}
+			m_Text.text = LocalizationData.Entity.GetText(m_LocalizedTextKey);
 		}
 	}
 	
