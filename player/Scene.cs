@@ -327,17 +327,8 @@ public static class Scene
 		ui.m_ZoomBookBoardPrefab = Board("ZoomBookBoard", typeof(ZoomBookBoard));
 		ui.m_ZoomObakeBookBoardPrefab = Board("ZoomObakeBookBoard", typeof(ZoomObakeBookBoard));
 
-		WatchAdsBoard watch = Prefab("WatchAdsBoard", typeof(WatchAdsBoard)).GetComponent<WatchAdsBoard>();
-		watch.m_TextObj = Label("Text", watch.transform, LocalizedTextKey.WatchAds);
-		watch.m_NetTextObj = Label("NetText", watch.transform, LocalizedTextKey.AdsInternet);
-		Fill(watch.gameObject);
-		ui.m_WatchAdsBoardPrefab = watch.gameObject;
-
-		WatchAdsAnswerBoard watchAnswer = Prefab("WatchAdsAnswerBoard", typeof(WatchAdsAnswerBoard)).GetComponent<WatchAdsAnswerBoard>();
-		watchAnswer.m_TextObj = Label("Text", watchAnswer.transform, LocalizedTextKey.WatchAds);
-		watchAnswer.m_NetTextObj = Label("NetText", watchAnswer.transform, LocalizedTextKey.AdsInternet);
-		Fill(watchAnswer.gameObject);
-		ui.m_WatchAdsAnswerBoardPrefab = watchAnswer.gameObject;
+		ui.m_WatchAdsBoardPrefab = WatchAdsBoard("WatchAdsBoard", typeof(WatchAdsBoard));
+		ui.m_WatchAdsAnswerBoardPrefab = WatchAdsBoard("WatchAdsAnswerBoard", typeof(WatchAdsAnswerBoard));
 
 		GameObject newGame = Prefab("NewGameKakuninBoard", typeof(NewGameKakuninBoard));
 		Label("LostDataText", newGame.transform, LocalizedTextKey.LostData);
@@ -355,6 +346,16 @@ public static class Scene
 	static GameObject Board(string name, Type type, string tag = null)
 	{
 		GameObject p = Prefab(name, type, tag);
+		Fill(p);
+		return p;
+	}
+
+	/// <summary>A watch-ads board: its question and its internet notice.</summary>
+	static GameObject WatchAdsBoard(string name, Type type)
+	{
+		GameObject p = Prefab(name, type);
+		Set(p.GetComponent(type), "m_TextObj", Label("Text", p.transform, LocalizedTextKey.WatchAds));
+		Set(p.GetComponent(type), "m_NetTextObj", Label("NetText", p.transform, LocalizedTextKey.AdsInternet));
 		Fill(p);
 		return p;
 	}
