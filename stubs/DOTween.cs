@@ -172,7 +172,8 @@ namespace DG.Tweening
 		public static Tweener To(DOGetter<Color> getter, DOSetter<Color> setter, Color endValue, float duration)
 			=> new Tweener(null, duration, rel => { Color a = getter(); return p => setter(Color.Lerp(a, endValue, p)); });
 
-		public static void KillAll()
+		// Called by the engine's Reset: drops every tween.
+		internal static void Reset()
 		{
 			foreach (Tween t in active) t.KillTween();
 			foreach (Tween t in pending) t.KillTween();

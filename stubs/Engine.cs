@@ -99,7 +99,6 @@ namespace UnityEngine
 		public GameObject gameObject => m_GameObject;
 		public Transform transform => m_GameObject.transform;
 		public override string name { get => m_GameObject.name; set => m_GameObject.name = value; }
-		public string tag => m_GameObject.tag;
 		public T GetComponent<T>() => m_GameObject.GetComponent<T>();
 		public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value);
@@ -147,7 +146,7 @@ namespace UnityEngine
 		public Vector3 localScale { get => m_LocalScale; set => m_LocalScale = value; }
 		public Quaternion localRotation { get => m_LocalRotation; set => m_LocalRotation = value; }
 
-		public Transform parent { get => m_Parent; set => SetParent(value); }
+		public Transform parent => m_Parent;
 		public Transform GetChild(int index) => m_Children[index];
 
 		public void SetParent(Transform parent) => SetParent(parent, true);
@@ -242,7 +241,7 @@ namespace UnityEngine
 			s_DestroyQueue.Clear();
 			s_Coroutines.Clear();
 			Errors.Clear();
-			DG.Tweening.DOTween.KillAll();
+			DG.Tweening.DOTween.Reset();
 			Time.time = 0f;
 			PlayerPrefs.Reload();
 		}

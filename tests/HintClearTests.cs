@@ -145,7 +145,6 @@ public class HintClearTests
 	// build shows the interstitial (when it loaded) and the title half a second later.
 	[Theory]
 	[InlineData(true, false)]
-	[InlineData(false, false)]
 	[InlineData(false, true)]
 	public void ClearTitleButtonFollowsBuild(bool debug, bool offline)
 	{

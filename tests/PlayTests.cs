@@ -60,18 +60,8 @@ public class PlayTests
 		Assert.Empty(EngineLoop.Errors);
 	}
 
-	// Job 8: a screen button shows its screen on the wall.
-	[Fact]
-	public void ScreenButtonShowsTheScreen()
-	{
-		using Play p = Load();
-		string show = p.Run("send PanelWall1 OnScreenButton 130", "show");
-		Assert.Contains("wall 1, screen 130" + NL, show);
-		Assert.Contains("PanelWall1: Screen130 (", show);
-		Assert.Empty(EngineLoop.Errors);
-	}
-
-	// Rule of the walls: a screen shows itself while its trick is unsolved, and its solved twin after.
+	// Job 8: a screen button shows its screen on the wall while its trick is unsolved, and its solved
+	// twin after.
 	[Theory]
 	[InlineData(1, 130, 131, 3)]
 	[InlineData(1, 140, 141, 7)]

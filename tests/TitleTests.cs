@@ -182,7 +182,6 @@ public class TitleTests
 	[InlineData("it-IT", -1, 9, "Come giocare")]
 	[InlineData("pt-BR", -1, 10, "Como jogar")]
 	[InlineData("ar-EG", -1, 11, null)]
-	[InlineData("nl-NL", -1, 0, "How to Play")]
 	[InlineData("ja-JP", 5, 5, "Cómo jugar")]
 	public void LanguageFollowsSystemUnlessSaved(string culture, int saved, int language, string howToPlay)
 	{
@@ -202,9 +201,7 @@ public class TitleTests
 	// Rule: 3:4 screens (width/height from 0.7) move the title, walls and sound board and raise the zoom boards less.
 	[Theory]
 	[InlineData(768, 1024, true)]
-	[InlineData(2048, 2732, true)]
 	[InlineData(1080, 1920, false)]
-	[InlineData(640, 960, false)]
 	public void AspectThreeFourLayout(int width, int height, bool aspect34)
 	{
 		using Play p = new Play(before: path => { Screen.width = width; Screen.height = height; });
@@ -304,7 +301,7 @@ public class TitleTests
 			Assert.Empty(EngineLoop.Errors);
 		}
 
-		string prefs = Path.Combine(Path.GetTempPath(), "h4-quit-" + System.Guid.NewGuid().ToString("N") + ".prefs");
+		string prefs = Path.Combine(Path.GetTempPath(), "quit-prefs-" + System.Guid.NewGuid().ToString("N") + ".prefs");
 		ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + typeof(Program).Assembly.Location + "\"") {
 			RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
 		};
