@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
@@ -77,12 +78,15 @@ public static class Program
 
 	static string Plain(string name) => name.EndsWith("(Clone)") ? name.Substring(0, name.Length - 7) : name;
 
-	/// <summary>The active object of that name; a clone answers to its name without (Clone).</summary>
+	/// <summary>How far right of the screen's middle the object stands: the walls stand 1000 apart.</summary>
+	static float X(Transform t) => t == null ? 0 : t.localPosition.x + X(t.parent);
+
+	/// <summary>The active object of that name on screen; a clone answers to its name without (Clone).</summary>
 	public static GameObject Find(string name)
 	{
-		GameObject found = EngineLoop.SceneObjects.LastOrDefault(g => Plain(g.name) == name);
+		GameObject found = EngineLoop.SceneObjects.LastOrDefault(g => Plain(g.name) == name && Math.Abs(X(g.transform)) < 500);
 		if (found == null) {
-			Console.WriteLine("No active object named " + name);
+			Console.WriteLine("No active object named " + name + " on screen");
 		}
 		return found;
 	}
@@ -125,7 +129,8 @@ public static class Program
 		AudioMixerController mixer = GameObject.FindWithTag("AudioMixerController").GetComponent<AudioMixerController>();
 		string Db(string name) => mixer.m_MasterMixer.GetFloat(name, out float v) ? v.ToString("0.#", CultureInfo.InvariantCulture) : "-";
 		GameplayController game = GameObject.FindWithTag("GameController").GetComponent<GameplayController>();
-		lines.Add($"sound: music {(game.m_AudioSource.isPlaying ? "playing" : "stopped")}, last effect {mixer.m_AudioSource.clip?.name ?? "-"}"
+		bool spot = (bool)typeof(GameplayController).GetField("m_OnSpotSound", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game);
+		lines.Add($"sound: music {(game.m_AudioSource.isPlaying ? "playing" : "stopped")}, spot sound {(spot ? "on" : "off")}, last effect {mixer.m_AudioSource.clip?.name ?? "-"}"
 			+ $", mixer masterVol {Db("masterVol")} MusicVolume {Db("MusicVolume")} EffectVolume {Db("EffectVolume")}");
 		lines.Add("saved: " + string.Join(", ", new[] {
 			"EventInfo", "ItemInfo", "HintInfo", "Item1", "Item2", "Item3", "Item4", "Item5", "Item6",

@@ -122,6 +122,8 @@ public static class Scene
 		GameObject walls = Obj("PanelWalls", canvas);
 		for (int n = 1; n <= 5; n++) {
 			GameObject wall = Obj("PanelWall" + n, walls.transform, "PanelWall" + n);
+			// side by side, as DispScene moves the walls
+			wall.transform.localPosition = new Vector3((n - 1) * 1000, 0, 0);
 			Component panelWall = wall.AddComponent(GameType("PanelWall" + n));
 			GameObject canvasParent = Obj("PanelWall" + n + "Canvas", wall.transform);
 			canvasParent.AddComponent<PanelWallCanvas>();
@@ -230,11 +232,11 @@ public static class Scene
 		Screen380.SeikaiDoorTag.RightDoor, Screen380.SeikaiDoorTag.RightDoor,
 	};
 
-	/// <summary>Where the items lie: the screen, the item.</summary>
+	/// <summary>Where the items lie: the screen, the item; the red crystal is had with the broom selected.</summary>
 	static readonly (int screen, int item)[] s_Items = {
 		(200, Const.Item.HOUKI), (300, Const.Item.MEMO2), (131, Const.Item.HASAMI), (141, Const.Item.KEY1),
 		(241, Const.Item.HAMMER), (251, Const.Item.HAT), (271, Const.Item.HANKACHI), (281, Const.Item.CRYSTAL_WHITE),
-		(291, Const.Item.LAST_KEY), (431, Const.Item.CRYSTAL_BLUE), (426, Const.Item.CRYSTAL_RED), (471, Const.Item.MATCH),
+		(291, Const.Item.LAST_KEY), (431, Const.Item.CRYSTAL_BLUE), (411, Const.Item.CRYSTAL_RED), (471, Const.Item.MATCH),
 	};
 
 	static GameObject ScreenPrefab(int no)
@@ -256,6 +258,8 @@ public static class Scene
 		foreach ((int screen, int item) in s_Items.Where(i => i.screen == no)) {
 			GetItemButton get = Button("GetItemButton", p.transform, "ItemImage").AddComponent<GetItemButton>();
 			get.m_ItemNo = item;
+			get.m_OnUseItem = item == Const.Item.CRYSTAL_RED;
+			get.m_UseItemNo = Const.Item.HOUKI;
 		}
 		if (no == 110) {
 			ScreenGetItem get = Add<ScreenGetItem>("ScreenGetItem", p.transform);

@@ -105,25 +105,39 @@ public class PlayTests
 		Assert.Contains($"PanelWall5: Screen{shown} (", show);
 	}
 
-	// Job 9: the three ways of picking up fill the first free slots and are saved; a tap selects, a
-	// second tap zooms.
+	// Job 9: the three ways of picking up fill the first free slots and are saved, each on the wall
+	// that shows it (the broom on wall 2 while wall 3 shows its memo half); a tap selects, a second
+	// tap zooms.
 	[Fact]
 	public void PickedUpItemsFillTheBarAndTapsSelectThenZoom()
 	{
 		using Play p = Load();
 		string show = p.Run("send PanelWall1 OnScreenButton 110", "send ScreenGetItem OnGetItemButton",
-			"send RightButton OnRightButton", "send RightButton OnRightButton",
-			"send PanelWall3 OnScreenButton 300", "send GetItemButton OnGetItemButton",
+			"send RightButton OnRightButton", "send GetItemButton OnGetItemButton",
+			"send RightButton OnRightButton", "send GetItemButton OnGetItemButton",
 			"send GameController GetItem 6", "show");
-		Assert.Contains("item bar: 2 3 6 - - -" + NL, show);
-		Assert.Contains("ItemInfo 00110010000000000000, HintInfo -, Item1 2, Item2 3, Item3 6, Item4 99,", show);
+		Assert.Contains("item bar: 2 1 3 6 - -" + NL, show);
+		Assert.Contains("ItemInfo 01110010000000000000, HintInfo -, Item1 2, Item2 1, Item3 3, Item4 6, Item5 99,", show);
 		Assert.Contains("last effect GetItemSound", show);
 		show = p.Run("send ItemObj OnItemButton 0", "show");
-		Assert.Contains("item bar: 2* 3 6 - - -" + NL, show);
+		Assert.Contains("item bar: 2* 1 3 6 - -" + NL, show);
 		Assert.Contains("boards: " + NL, show);
 		show = p.Run("send ItemObj OnItemButton 0", "show");
 		Assert.Contains("boards: ZoomItemBoard" + NL, show);
-		Assert.Contains("ItemInfo 00410010000000000000", show);
+		Assert.Contains("ItemInfo 01410010000000000000", show);
+		Assert.Empty(EngineLoop.Errors);
+	}
+
+	// Rule of the pickups: the red crystal on 411 comes only with the broom selected, and uses it up.
+	[Fact]
+	public void RedCrystalComesOnlyWithTheBroomSelected()
+	{
+		using Play p = Load(5, new[] { Const.Item.KEY1, Const.Item.HOUKI });
+		string show = p.Run("send PanelWall4 OnScreenButton 411", "send GetItemButton OnGetItemButton", "show");
+		Assert.Contains("item bar: 8 1 - - - -" + NL, show);
+		show = p.Run("send ItemObj OnItemButton 1", "send GetItemButton OnGetItemButton", "show");
+		Assert.Contains("item bar: 8 12 - - - -" + NL, show);
+		Assert.Contains("ItemInfo 09000000100010000000", show);
 		Assert.Empty(EngineLoop.Errors);
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -133,6 +134,24 @@ public class PuzzleTests
 		p.Run(after ?? $"send {Panel(Wall(screen))} OnScreenButton {screen}");
 		Assert.Equal('1', PlayerPrefs.GetString("EventInfo")[ev]);
 		Assert.Equal(twin, ApplicationController.nowScreenNo);
+		Assert.Empty(EngineLoop.Errors);
+	}
+
+	// Jobs 9 to 12 and 16 as one: the whole game by taps from the title (tests/WholeGame.txt), every
+	// item picked up where it lies before the trick that needs it, every trick, both keys, the six
+	// ghosts, the doors to the clear screen, and back to a title with no ghost left.
+	[Fact]
+	public void WholeGamePlaysThroughByTaps()
+	{
+		using Play p = new Play();
+		string output = p.Run(File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "WholeGame.txt")));
+		Assert.DoesNotContain("No active object", output);
+		Assert.Contains("Analytics event: GameClear {Clear=CLEAR}", output);
+		string show = p.Show();
+		Assert.Contains("title shown / game hidden / clear hidden", show);
+		Assert.Equal("title ghosts:", Line(show, "title ghosts:"));
+		Assert.Contains("spot sound off", show);
+		Assert.Contains("EventInfo 111100011111111111111110100000, ItemInfo 99999999999999900000", show);
 		Assert.Empty(EngineLoop.Errors);
 	}
 

@@ -212,7 +212,7 @@ public class TitleTests
 		Assert.Equal(aspect34 ? 410f : 0f, Y("TitleText"));
 		Assert.Equal(aspect34 ? 350f : 0f, Program.Find("LanguageButton").transform.localPosition.x);
 		Assert.Equal(!aspect34, UI.m_TitleUIObj.GetComponent<TitleUIObj>().m_MyAdsBannerButtonObj.activeSelf);
-		Assert.All(Enumerable.Range(1, 5), n => Assert.Equal(aspect34 ? 110f : 0f, Y("PanelWall" + n + "Canvas")));
+		Assert.All(Enumerable.Range(1, 5), n => Assert.Equal(aspect34 ? 110f : 0f, GameObject.FindWithTag("PanelWall" + n).transform.GetChild(0).localPosition.y));
 
 		p.Run("wait 1", "send StartButton OnStartButton", "wait 3", "send MenuButton OnMenuButton", "send MenuMusicButton OnMusicButton");
 		SoundBoard sound = Program.Find("SoundBoard").GetComponent<SoundBoard>();
