@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,9 +16,6 @@ public class PuzzleTests
 		show.Split('\n').Select(l => l.Trim()).First(l => l.StartsWith(prefix));
 
 	static string Digits(IEnumerable<int> on) => new string(Enumerable.Range(0, 30).Select(i => on.Contains(i) ? '1' : '0').ToArray());
-
-	static bool SpotSound() => (bool)typeof(GameplayController).GetField("m_OnSpotSound", BindingFlags.Instance | BindingFlags.NonPublic)
-		.GetValue(GameObject.FindWithTag("GameController").GetComponent<GameplayController>());
 
 	/// <summary>Steps separated by ';' as player commands: "[Obj.]Method[*n]" (Obj defaults to the screen),
 	/// "get N" picks up item N, "select N" taps item slot N.</summary>
@@ -167,11 +163,11 @@ public class PuzzleTests
 		});
 		Assert.Contains("title ghosts: TitleObake4" + Environment.NewLine, p.Show());
 		p.Run("send LoadGameButton OnLoadGameButton", "wait 3");
-		Assert.True(SpotSound());
+		Assert.Contains("spot sound on", p.Show());
 		Assert.DoesNotContain("Image300fObj", Line(p.Show(), "PanelWall3:"));
 
 		p.Run("send LeftButton OnLeftButton", "send PanelWall4 OnScreenButton 450", "send Screen450 OnObakeButton", "wait 2");
-		Assert.False(SpotSound());
+		Assert.Contains("spot sound off", p.Show());
 		Assert.Contains("Image300cObj Image300dObj Image300eObj Image300fObj Image300gObj Image300hObj", Line(p.Show(), "PanelWall3:"));
 
 		p.Run("send LeftButton OnLeftButton", "send LeftButton OnLeftButton", "send PanelWall3 OnScreenButton 320");
@@ -182,7 +178,7 @@ public class PuzzleTests
 		using Play again = p.Relaunch();
 		Assert.Equal("title ghosts:", Line(again.Show(), "title ghosts:"));
 		again.Run("send LoadGameButton OnLoadGameButton", "wait 3");
-		Assert.False(SpotSound());
+		Assert.Contains("spot sound off", again.Show());
 		Assert.Empty(EngineLoop.Errors);
 	}
 
@@ -198,7 +194,7 @@ public class PuzzleTests
 	public void EachTrickShowsItsOwnGhost(int ev, char image, int titleGhost)
 	{
 		using Play p = Open(320, "", ev);
-		Assert.True(SpotSound());
+		Assert.Contains("spot sound on", p.Show());
 		string wall3 = Line(p.Show(), "PanelWall3:");
 		Assert.DoesNotContain("LockImageObj", wall3);
 		p.Run("send PanelWall3 OnScreenButton 300");
