@@ -312,9 +312,8 @@ public static class Scene
 		Label("AnswerText", answer.m_PageObj[0].transform, LocalizedTextKey.Answer);
 		ui.m_AnswerBoardPrefab = answer.gameObject;
 
-		GameObject language = Prefab("LanguageBoard", typeof(LanguageBoard));
+		GameObject language = Board("LanguageBoard", typeof(LanguageBoard));
 		Label("LanguageText", language.transform, LocalizedTextKey.Language);
-		Fill(language);
 		ui.m_LanguageBoardPrefab = language;
 
 		SoundBoard sound = Prefab("SoundBoard", typeof(SoundBoard)).GetComponent<SoundBoard>();
@@ -334,10 +333,9 @@ public static class Scene
 		ui.m_WatchAdsBoardPrefab = WatchAdsBoard("WatchAdsBoard", typeof(WatchAdsBoard));
 		ui.m_WatchAdsAnswerBoardPrefab = WatchAdsBoard("WatchAdsAnswerBoard", typeof(WatchAdsAnswerBoard));
 
-		GameObject newGame = Prefab("NewGameKakuninBoard", typeof(NewGameKakuninBoard));
+		GameObject newGame = Board("NewGameKakuninBoard", typeof(NewGameKakuninBoard));
 		Label("LostDataText", newGame.transform, LocalizedTextKey.LostData);
 		Label("WantToProceedText", newGame.transform, LocalizedTextKey.WantToProceed);
-		Fill(newGame);
 		ui.m_NewGameKakuninBoardPrefab = newGame;
 
 		ErrorMovieAdBoard error = Prefab("ErrorAdsBoard", typeof(ErrorMovieAdBoard)).GetComponent<ErrorMovieAdBoard>();
