@@ -9,15 +9,17 @@ using DG.Tweening;
 public class TitleObake1 : MonoBehaviour {
 	Sequence sequenceObake1;
 	Sequence sequenceHideObake1;
+	Sequence sequenceDispObake1;
 
 	private void DispObake() {
 		gameObject.transform.localPosition = new Vector3(-446, 300, 0);
 		gameObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 		gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 		
-		Sequence sequence = DOTween.Sequence();
-		// The loops start only after the 1-second entry finishes.
-		sequence.Append(gameObject.transform.DOLocalMove(new Vector3(-170, 230, 0), 1, false).OnComplete(() => {
+		sequenceDispObake1 = DOTween.Sequence();
+		// The loops start only after the 1-second entry finishes; RunawayObake kills the entry, so a
+		// run-off before then never starts them.
+		sequenceDispObake1.Append(gameObject.transform.DOLocalMove(new Vector3(-170, 230, 0), 1, false).OnComplete(() => {
 			Obake1Proc();
 			Obake1HideProc();
 		}));
@@ -48,6 +50,7 @@ public class TitleObake1 : MonoBehaviour {
 	}
 	
 	private void RunawayObake() {
+		sequenceDispObake1.Kill();
 		sequenceObake1.Kill();
 		sequenceHideObake1.Kill();
 		RunawayObake1Proc();

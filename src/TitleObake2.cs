@@ -9,15 +9,16 @@ using DG.Tweening;
 public class TitleObake2 : MonoBehaviour {
 	Sequence sequenceObake2;
 	Sequence sequenceHideObake2;
+	Sequence sequenceDispObake2;
 
 	private void DispObake() {
 		gameObject.transform.localPosition = new Vector3(-446, -292, 0);
 		gameObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 		
-		Sequence sequence = DOTween.Sequence();
-		// The loops start only after the 1-second slide finishes; calling RunawayObake before then
-		// leaves both sequence fields null, so Kill would throw.
-		sequence.Append(gameObject.transform.DOLocalMoveX(-249, 1, false).OnComplete(() => {
+		sequenceDispObake2 = DOTween.Sequence();
+		// The loops start only after the 1-second slide finishes; RunawayObake kills the slide, so a
+		// run-off before then never starts them.
+		sequenceDispObake2.Append(gameObject.transform.DOLocalMoveX(-249, 1, false).OnComplete(() => {
 			Obake2Proc();
 			Obake2HideProc();
 		}));
@@ -51,6 +52,7 @@ public class TitleObake2 : MonoBehaviour {
 	private void RunawayObake() {
 		// Both loops must be killed first or they keep writing position, scale and alpha during
 		// the run-off.
+		sequenceDispObake2.Kill();
 		sequenceObake2.Kill();
 		sequenceHideObake2.Kill();
 		RunawayObake2Proc();

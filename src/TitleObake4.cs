@@ -7,6 +7,7 @@ using DG.Tweening;
 /// </summary>
 public class TitleObake4 : MonoBehaviour {
 	Sequence sequenceObake4;
+	Sequence sequenceDispObake4;
 	bool m_OnTurnObake4;
 
 	/// <summary>
@@ -23,10 +24,10 @@ public class TitleObake4 : MonoBehaviour {
 		gameObject.transform.localPosition = new Vector3(446, 99, 0);
 		gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 		
-		Sequence sequence = DOTween.Sequence();
-		// Spin and fade begin only after the 1-second slide; an earlier RunawayObake finds
-		// sequenceObake4 null.
-		sequence.Append(gameObject.transform.DOLocalMoveX(221, 1, false).OnComplete(() => {
+		sequenceDispObake4 = DOTween.Sequence();
+		// Spin and fade begin only after the 1-second slide; an earlier RunawayObake kills the slide,
+		// so they never begin.
+		sequenceDispObake4.Append(gameObject.transform.DOLocalMoveX(221, 1, false).OnComplete(() => {
 			Obake4Proc();
 			Obake4HideProc();
 		}));
@@ -50,6 +51,7 @@ public class TitleObake4 : MonoBehaviour {
 	}
 	
 	private void RunawayObake() {
+		sequenceDispObake4.Kill();
 		sequenceObake4.Kill();
 		RunawayObake4Proc();
 	}

@@ -8,15 +8,16 @@ using DG.Tweening;
 public class TitleObake6 : MonoBehaviour {
 	Sequence sequenceObake6;
 	Sequence sequenceHideObake6;
+	Sequence sequenceDispObake6;
 	
 	private void DispObake() {
 		gameObject.transform.localPosition = new Vector3(457, 309, 0);
 		gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 		
-		Sequence sequence = DOTween.Sequence();
-		// Loops start only after the 1-second entry move; RunawayObake before that finds both
-		// sequences null.
-		sequence.Append(gameObject.transform.DOLocalMove(new Vector3(-84, 32, 0), 1, false).OnComplete(() => {
+		sequenceDispObake6 = DOTween.Sequence();
+		// Loops start only after the 1-second entry move; RunawayObake kills the entry, so a run-off
+		// before then never starts them.
+		sequenceDispObake6.Append(gameObject.transform.DOLocalMove(new Vector3(-84, 32, 0), 1, false).OnComplete(() => {
 			Obake6Proc();
 			Obake6HideProc();
 		}));
@@ -46,6 +47,7 @@ public class TitleObake6 : MonoBehaviour {
 	
 	private void RunawayObake() {
 		// Kill both loops so the punch cannot pull the ghost back during the run-off.
+		sequenceDispObake6.Kill();
 		sequenceObake6.Kill();
 		sequenceHideObake6.Kill();
 		RunawayObake6Proc();
