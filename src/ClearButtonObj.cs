@@ -69,6 +69,7 @@ public class ClearButtonObj : MonoBehaviour
 		if(m_OnButton) return;
 		
 		m_OnButton = true;
+		StopCoroutine("CoDispReview");
 		
 		GameObject audioMixerControllerObj = GameObject.FindWithTag(Const.MyTag.AUDIO_MIXER_CONTROLLER);
 		audioMixerControllerObj.SendMessage("PlaySystemButtonTapSound");

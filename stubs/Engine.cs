@@ -131,7 +131,10 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => EngineLoop.StartCoroutine(this, routine);
 
 		public Coroutine StartCoroutine(string methodName) =>
-			StartCoroutine((IEnumerator)EngineLoop.FindMethod(GetType(), methodName, 0).Invoke(this, null));
+			EngineLoop.StartCoroutine(this, (IEnumerator)EngineLoop.FindMethod(GetType(), methodName, 0).Invoke(this, null), methodName);
+
+		/// <summary>Stops this behaviour's coroutines started by that name.</summary>
+		public void StopCoroutine(string methodName) => EngineLoop.StopCoroutine(this, methodName);
 	}
 
 	public class Transform : Component, IEnumerable
@@ -476,18 +479,22 @@ namespace UnityEngine
 		class CoroutineState
 		{
 			public MonoBehaviour m_Owner;
+			public string m_MethodName;
 			public Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
 			public float m_WaitUntil;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName = null)
 		{
-			CoroutineState co = new CoroutineState { m_Owner = owner };
+			CoroutineState co = new CoroutineState { m_Owner = owner, m_MethodName = methodName };
 			co.m_Stack.Push(routine);
 			s_Coroutines.Add(co);
 			Step(co);
 			return new Coroutine();
 		}
+
+		internal static void StopCoroutine(MonoBehaviour owner, string methodName) =>
+			s_Coroutines.RemoveAll(co => co.m_Owner == owner && co.m_MethodName == methodName);
 
 		static void Step(CoroutineState co)
 		{
