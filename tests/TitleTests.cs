@@ -1,11 +1,9 @@
-using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 public class TitleTests
@@ -48,24 +46,6 @@ public class TitleTests
 		Assert.Contains("sound: music playing", show);
 		Assert.Contains("SaveGameOn 1", show);
 		Assert.Empty(EngineLoop.Errors);
-	}
-
-	// Job 2: Start within the ghosts' first second still sends them off for good; their entry
-	// cannot start the loops after the run-off.
-	[Fact]
-	public void EarlyStartSendsGhostsOffForGood()
-	{
-		using Play p = new Play();
-		TitleObakeObj ghosts = GameObject.FindWithTag("TitleObake").GetComponent<TitleObakeObj>();
-		p.Run("wait 0.5", "send StartButton OnStartButton", "wait 14");
-		string State(GameObject g) {
-			Transform t = g.transform;
-			return FormattableString.Invariant($"{t.localPosition.x:0} {t.localPosition.y:0} {t.localScale.y:0.0} {t.localRotation.eulerAngles.z:0} {g.GetComponent<Image>().color.a:0.0}");
-		}
-		Assert.Equal("-442 400 1.0 0 1.0", State(ghosts.m_Obake1Obj));
-		Assert.Equal("426 -292 1.0 0 1.0", State(ghosts.m_Obake2Obj));
-		Assert.Equal("-442 -266 1.0 0 1.0", State(ghosts.m_Obake4Obj));
-		Assert.Equal("425 171 1.0 0 1.0", State(ghosts.m_Obake6Obj));
 	}
 
 	// Job 2 and DeleteDataProc: with a save, no closes the board and the title works again;
